@@ -9,21 +9,21 @@ public class GameOver : MonoBehaviour
 
 	private ManagerSound mySoundManager;
 	private ManagerMusic myMusicManager;
-	private SettingsGame eObject;
+	private SettingsGame mySettings;
 	private String timeLimitText;
 
 	public virtual void  Start ()
 	{
 		myMusicManager = (ManagerMusic)FindObjectOfType(typeof(ManagerMusic));
 		mySoundManager = (ManagerSound)FindObjectOfType(typeof(ManagerSound));
-		eObject = (SettingsGame)FindObjectOfType(typeof(SettingsGame));
+		mySettings = (SettingsGame)FindObjectOfType(typeof(SettingsGame));
 
 		myMusicManager.SendMessage("ChangeBgMusic", 1);
 
 		print("GameOver - TimeRemaining: "+ SettingsGame.GetThisLevelTimeRemaining());
 
 		if ((SettingsGame.GetGameOverState() == 3) && (SettingsGame.GetGameLevelsUnlocked() < (SettingsGame.GetGameLevel() + 1)) && (SettingsGame.GetGameLevel() < 30)) {
-			eObject.SendMessage("SetGameLevelsUnlocked", (SettingsGame.GetGameLevel() + 1));
+			mySettings.SendMessage("SetGameLevelsUnlocked", (SettingsGame.GetGameLevel() + 1));
 			ReadWriteFile.NewlyUnlockedLineNumber(SettingsGame.GetGameLevelsUnlocked());
 		}
 
@@ -75,15 +75,15 @@ public class GameOver : MonoBehaviour
 
 		if (GUI.Button(new Rect((Screen.width / 1.3f), (Screen.height / 1.5f), (Screen.width / 4.5f), (Screen.height / 3f)), String.Empty, GUI.skin.GetStyle("btnReplay"))) {
 			mySoundManager.SendMessage("BtnClickSoundPlay");
-			eObject.SendMessage("SetGameOverState", 0);
+			mySettings.SendMessage("SetGameOverState", 0);
 			Application.LoadLevel("GamePlayScene");
 		}
 
 		if (SettingsGame.GetGameOverState() == 3) {
 			if (GUI.Button(new Rect(Screen.width - (Screen.width / 1.6f), (Screen.height / 1.5f), (Screen.width / 4.5f), (Screen.height / 3f)), String.Empty, GUI.skin.GetStyle("btnNext"))) {
 				mySoundManager.SendMessage("BtnClickSoundPlay");
-				eObject.SendMessage("SetGameOverState", 0);
-				eObject.SendMessage("SetGameLevel", (SettingsGame.GetGameLevel() + 1));
+				mySettings.SendMessage("SetGameOverState", 0);
+				mySettings.SendMessage("SetGameLevel", (SettingsGame.GetGameLevel() + 1));
 				Application.LoadLevel("GamePlayScene");
 			}
 		}

@@ -6,12 +6,12 @@ public class Garage : MonoBehaviour
 {
 	public GameObject[] cars;
 
-	private SettingsGame eObject;
+	private SettingsGame mySettings;
 
 	//Start
 	public virtual void  Start ()
 	{
-		eObject = (SettingsGame)FindObjectOfType(typeof(SettingsGame));
+		mySettings = (SettingsGame)FindObjectOfType(typeof(SettingsGame));
 
 		CarForThisLevel();
 		CarToLoad();
@@ -30,13 +30,13 @@ public class Garage : MonoBehaviour
 	public virtual void  CarForThisLevel ()
 	{
 		if (SettingsGame.GetGameLevel() < 10)
-			eObject.SendMessage("SetSelectedCarNum", 1);
+			mySettings.SendMessage("SetSelectedCarNum", 1);
 	    else if ((10 <= SettingsGame.GetGameLevel()) && (SettingsGame.GetGameLevel() < 17))
-			eObject.SendMessage("SetSelectedCarNum", 2);
+			mySettings.SendMessage("SetSelectedCarNum", 2);
 		else if ((17 <= SettingsGame.GetGameLevel()) && (SettingsGame.GetGameLevel() < 25))
-			eObject.SendMessage("SetSelectedCarNum", 3);
+			mySettings.SendMessage("SetSelectedCarNum", 3);
 		else
-			eObject.SendMessage("SetSelectedCarNum", 4);
+			mySettings.SendMessage("SetSelectedCarNum", 4);
 	}
 	
 	//DestroyOthers

@@ -11,7 +11,7 @@ public class MainMenu : MonoBehaviour
 
 	private ManagerSound mySoundManager;
 	private ManagerMusic myMusicManager;
-	private SettingsGame eObject;
+	private SettingsGame mySettings;
 	private bool soundValue = true;
 
 	//Start
@@ -19,7 +19,7 @@ public class MainMenu : MonoBehaviour
 	{
 		mySoundManager = (ManagerSound)FindObjectOfType(typeof(ManagerSound));
 		myMusicManager = (ManagerMusic)FindObjectOfType(typeof(ManagerMusic));
-		eObject = (SettingsGame)FindObjectOfType(typeof(SettingsGame));
+		mySettings = (SettingsGame)FindObjectOfType(typeof(SettingsGame));
 		
 		soundValue = SettingsGame.GetIsSound();
 		yield return null;
@@ -59,13 +59,13 @@ public class MainMenu : MonoBehaviour
 		if (sValue != soundValue) {
 			if (sValue == booTrue) {
 				print("Sound: "+ !soundValue);
-				eObject.SendMessage("SetIsSound", 1);
+				mySettings.SendMessage("SetIsSound", 1);
 				print("MM_Sound Enabled: "+ SettingsGame.GetIsSound());
 				myMusicManager.SendMessage("PlayBgMusic");
 				mySoundManager.SendMessage("BtnClickSoundPlay");
 			} else {
 				print("Sound: "+ !soundValue);
-				eObject.SendMessage("SetIsSound", 0);
+				mySettings.SendMessage("SetIsSound", 0);
 				print("MM_Sound Disabled: "+ SettingsGame.GetIsSound());
 				myMusicManager.SendMessage("StopBgMusic");
 				mySoundManager.SendMessage("BtnClickSoundPlay");
