@@ -92,9 +92,7 @@ public class GameOver : MonoBehaviour
 	//StarsOnThisPerformance
 	public virtual void  StarsOnThisPerformance (int stars)
 	{
-		int starcount = stars;
-		
-		if (starcount == 3)	{
+		if (stars == 3)	{
 			if (Screen.height > 868) {
 				GUI.Toggle(new Rect((Screen.width / 2.25f) - (Screen.width / 9.5f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
@@ -104,7 +102,7 @@ public class GameOver : MonoBehaviour
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.6f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f) + (Screen.width / 9.5f), (Screen.height / 1.6f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
 			}
-		} else if (starcount == 2) {
+		} else if (stars == 2) {
 			if (Screen.height > 868) {
 				GUI.Toggle(new Rect((Screen.width / 2.25f) - (Screen.width / 9.5f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
@@ -114,7 +112,7 @@ public class GameOver : MonoBehaviour
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.6f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f) + (Screen.width / 9.5f), (Screen.height / 1.6f), (Screen.width / 13), (Screen.width / 13)), false, String.Empty, GUI.skin.GetStyle("btnStar"));
 			}
-		} else if (starcount == 1) {
+		} else if (stars == 1) {
 			if (Screen.height > 868) {
 				GUI.Toggle(new Rect((Screen.width / 2.25f) - (Screen.width / 9.5f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), true, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), false, String.Empty, GUI.skin.GetStyle("btnStar"));
@@ -124,7 +122,7 @@ public class GameOver : MonoBehaviour
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.6f), (Screen.width / 13), (Screen.width / 13)), false, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f) + (Screen.width / 9.5f), (Screen.height / 1.6f), (Screen.width / 13), (Screen.width / 13)), false, String.Empty, GUI.skin.GetStyle("btnStar"));	
 			}
-		} else if (starcount == 0) {
+		} else if (stars == 0) {
 			if (Screen.height > 868) {
 				GUI.Toggle(new Rect((Screen.width / 2.25f) - (Screen.width / 9.5f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), false, String.Empty, GUI.skin.GetStyle("btnStar"));
 				GUI.Toggle(new Rect((Screen.width / 2.25f), (Screen.height / 1.55f), (Screen.width / 13), (Screen.width / 13)), false, String.Empty, GUI.skin.GetStyle("btnStar"));

@@ -28,8 +28,6 @@ public class MainMenu : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		bool booTrue = true;
-		
 		GUI.skin = mainSkin;
 		GUI.skin.GetStyle("HeadingTextFont").fontSize = (Screen.width / 16);
 		GUI.skin.GetStyle("NormalTextFont").fontSize = (Screen.width / 24);
@@ -57,7 +55,7 @@ public class MainMenu : MonoBehaviour
 
 		bool sValue = GUI.Toggle(new Rect(0, (Screen.height - (Screen.width / 5)), (Screen.width / 6), (Screen.width / 5.5f)), soundValue, String.Empty);
 		if (sValue != soundValue) {
-			if (sValue == booTrue) {
+			if (sValue) {
 				print("Sound: "+ !soundValue);
 				mySettings.SendMessage("SetIsSound", 1);
 				print("MM_Sound Enabled: "+ SettingsGame.GetIsSound());
